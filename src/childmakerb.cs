@@ -15,7 +15,7 @@ public class childmakerb : MonoBehaviour {
 
 	public Transform jointpoint;
 	public Transform TargetVehicle;
-    float requiredDistacne;
+    float requiredDistance;
     bool showJointBtn;
 	//GUI
 	private float  SW =Screen.width;
@@ -23,12 +23,12 @@ public class childmakerb : MonoBehaviour {
 	void Start () {
 		GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezeAll;
 		showJointBtn=false;
-		requiredDistacne=0.5f;
+		requiredDistance=0.5f;
 		GetComponent<Rigidbody>().isKinematic=true;
 		semiconfm=false;
 	}
 	void Update () {
-        if (Vector3.Distance(jointpoint.position, TargetPoint.position) <= requiredDistacne)
+        if (Vector3.Distance(jointpoint.position, TargetPoint.position) <= requiredDistance)
         {
             showJointBtn = true;
         }
@@ -67,8 +67,8 @@ public class childmakerb : MonoBehaviour {
 				
 				// A negative threshold can never be met, so the hitch button never shows again
 				// after one press.
-				requiredDistacne=-20f;
-				StartCoroutine(MyMethod());
+				requiredDistance=-20f;
+				StartCoroutine(ReleaseAfterHitch());
 			}else
 			{
 						// Until the hitch is made, each GUI pass with the button shown resets
@@ -76,7 +76,7 @@ public class childmakerb : MonoBehaviour {
 						semiconfm=false;
 			}
 		}}
-	IEnumerator MyMethod() {
+	IEnumerator ReleaseAfterHitch() {
 		// The trailer stays kinematic for two seconds after hitching before physics takes over.
 		yield return new WaitForSeconds(2);
 		GetComponent<Rigidbody>().isKinematic=false;
