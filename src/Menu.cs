@@ -24,7 +24,7 @@ public class Menu : MonoBehaviour {
 	private float sw = Screen.width;
 	private float sh = Screen.height;
 	//Booleano
-	private bool ChangeVehileDisable; 
+	private bool ChangeVehicleDisable; 
 	public static bool tractor1, tractor2, tractor3;
 	
 	/// <summary>
@@ -37,11 +37,11 @@ public class Menu : MonoBehaviour {
 	public static int points=10000;
     public static int hp;
     int acc;
-    int breake;
+    int brake;
 	 void Start(){
 		t1purchased=true;
 			Time.timeScale=1;
-		ChangeVehileDisable=false;
+		ChangeVehicleDisable=false;
 		}
 	
 	/*-----------------------------------------------*
@@ -54,15 +54,15 @@ public class Menu : MonoBehaviour {
         // MoveObject ends by setting the target position.
         if (transform.position.x == 0f)
         {
-            hp = 1; acc = 30; breake = 25;
+            hp = 1; acc = 30; brake = 25;
         }
         if (transform.position.x == 25f)
         {
-            hp = 2; acc = 35; breake = 30;
+            hp = 2; acc = 35; brake = 30;
         }
         if (transform.position.x == 50f)
         {
-            hp = 3; acc = 45; breake = 35;
+            hp = 3; acc = 45; brake = 35;
         }
         		
 		}
@@ -76,19 +76,19 @@ public class Menu : MonoBehaviour {
 		Vector3 targetPosition=new Vector3(transform.position.x+distance,transform.position.y,transform.position.z);
 		float currentTime=0.0f;
 		while(currentTime<=MOVEMENT_TIME){
-				ChangeVehileDisable=true;
+				ChangeVehicleDisable=true;
 				float movementFactor=currentTime/MOVEMENT_TIME;
 				if(movementFactor>=0.98)
 				{movementFactor=1.0f;
-				ChangeVehileDisable=false;}
+				ChangeVehicleDisable=false;}
 				else
-					ChangeVehileDisable=true;
+					ChangeVehicleDisable=true;
 				transform.position=Vector3.Lerp(currentPosition,targetPosition,movementFactor);
 				currentTime+=Time.deltaTime;
 				yield return null;
 		}
 		transform.position=targetPosition;
-		ChangeVehileDisable=false;
+		ChangeVehicleDisable=false;
 	}
 	
 	void OnGUI(){
@@ -158,7 +158,7 @@ public class Menu : MonoBehaviour {
 				break;
 		}
 		
-		if(!ChangeVehileDisable){
+		if(!ChangeVehicleDisable){
 			if(transform.position.x<50){
 				if(GUI.Button(new Rect(sw*0.85f,sh*0.4f,sw*0.1f,sh*0.2f),string.Empty,menu.customStyles[5])){
 					// StopCoroutine by name stops only coroutines started by name, which both
@@ -181,7 +181,7 @@ public class Menu : MonoBehaviour {
 
 			GUI.Label(new Rect(sw*0.35f,sh*0.17f,sw*0.05f,sh*0.02f),string.Empty+hp,menu.customStyles[6]);
 			GUI.Label(new Rect(sw*0.35f,sh*0.21f,sw*0.05f,sh*0.02f),string.Empty+acc,menu.customStyles[6]);
-			GUI.Label(new Rect(sw*0.35f,sh*0.25f,sw*0.05f,sh*0.02f),string.Empty+breake,menu.customStyles[6]);
+			GUI.Label(new Rect(sw*0.35f,sh*0.25f,sw*0.05f,sh*0.02f),string.Empty+brake,menu.customStyles[6]);
 
 			// Fill is (bar+5)/divisor of the track. Treating x=0 as 5 gives the first vehicle
 			// 10/55 ≈ 0.18 HP. At x=50, HP fills 55/55, ACC 55/65 ≈ 0.85 and BRAKE 55/60 ≈ 0.92.
