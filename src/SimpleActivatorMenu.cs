@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class SimpleActivatorMenu : MonoBehaviour
 {
-	// An array of the objects to activate
 	public GUIText camSwitchButton;
+	// An array of the objects to activate
 	public GameObject[] objects;
 	
 	private int currentActiveObject;

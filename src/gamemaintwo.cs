@@ -1,11 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Trailer level. It works like gamemain, but finishing needs the hitch confirmed by
+/// childmakerb, and a trailer cone hit also ends the run.
+/// </summary>
 public class gamemaintwo : MonoBehaviour {
 
-	/// <summary>
-	/// Trailer level. It works like gamemain, but finishing needs the hitch confirmed by
-	/// childmakerb, and a trailer cone hit also ends the run.
-	/// </summary>
 	public static bool gameover=false;
 	public bool gamesucess;
 	public timer mytime;
